@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class EnemyActivation : MonoBehaviour {
+	
+	public  patrolcs7 petrolBehaviour;
+	public patrolcs8 Run;
+
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	// Once timerClass.EnemyActive is set, patrol stops and the run behaviour takes over.
+	if (timerClass.EnemyActive ) {
+			petrolBehaviour.enabled = false;
+			Run.enabled = true;}
+		
+	}
+}

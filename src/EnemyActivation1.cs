@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class EnemyActivation1 : MonoBehaviour {
+
+	public  PatrolBehavior petrolBehaviour;
+	public TerroristAttack Attack;
+	public AudioClip shoot;
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Switches from patrol to attack once timerClass.EnemyActive is set, checked every frame.
+		if (timerClass.EnemyActive ) {
+			petrolBehaviour.enabled = false;
+			Attack.enabled = true;
+			GetComponent<AudioSource>().PlayOneShot (shoot, 0.55f);
+		}
+		
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class EnemyActivation2 : MonoBehaviour {
+
+    public PatrolBehavior petrolBehaviour;
+    public Animal_attack Attack;
+    public AudioClip shoot;
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        // Same switch but hands over to Animal_attack; the flag is never cleared here, so this
+        // repeats each frame.
+        if (timerClass.EnemyActive)
+        {
+            petrolBehaviour.enabled = false;
+            Attack.enabled = true;
+            GetComponent<AudioSource>().PlayOneShot(shoot, 0.55f);
+        }
+
+    }
+}

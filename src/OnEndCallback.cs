@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless callback invoked when an action finishes.
+/// </summary>
+public delegate void OnEndCallback();

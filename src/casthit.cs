@@ -1,0 +1,8 @@
+/// <summary>
+/// One ray hit record: hit index, distance and name.
+/// </summary>
+internal struct casthit {
+	public int index;
+	public float distance;
+	public string name;
+}
