@@ -3,7 +3,7 @@ using UnityEngine;
 public class EnemyActivation : MonoBehaviour {
 	
 	public  patrolcs7 petrolBehaviour;
-	public patrolcs8 Run;
+	public move Run;
 
 	void Start () {
 	}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class EnemyActivation1 : MonoBehaviour {
 
-	public  PatrolBehavior petrolBehaviour;
-	public TerroristAttack Attack;
+	public  patrolcs7 petrolBehaviour;
+	public Animal_attack1 Attack;
 	public AudioClip shoot;
 	void Start () {
 		

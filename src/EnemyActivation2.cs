@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class EnemyActivation2 : MonoBehaviour {
 
-    public PatrolBehavior petrolBehaviour;
-    public Animal_attack Attack;
+    public patrolcs7 petrolBehaviour;
+    public Animal_attack1 Attack;
     public AudioClip shoot;
     void Start()
     {
