@@ -91,11 +91,6 @@ public class GamePlay : MonoBehaviour {
 			myTimer -= Time.deltaTime;
 
 			isInMyTimer = true;
-			// For example, myTimer 21.2 gives 0 minutes, 21 seconds and fraction 20.
-			minutes = ((int)myTimer / 60);
-			seconds = ((int)myTimer % 60);
-			fraction = ((int)(myTimer * 100) % 100);
-			
 			// Running out of time sets on, which shows the failure screen; clamping to 0 keeps the
 			// display at 00:00:00.
 			if(myTimer <= 0)
@@ -104,12 +99,17 @@ public class GamePlay : MonoBehaviour {
 				myTimer = 0;
 			}
 			
+			// For example, myTimer 21.2 gives 0 minutes, 21 seconds and fraction 20.
+			minutes = ((int)myTimer / 60);
+			seconds = ((int)myTimer % 60);
+			fraction = ((int)(myTimer * 100) % 100);
+			
 			// Kills only clear a timed level while time remains.
-			if (Application.loadedLevel == 4 && count == 3 && myTimer >= 0) {
+			if (Application.loadedLevel == 4 && count == 3 && myTimer > 0) {
 				Invoke("lateClear",2f);
 			}
 			
-			if (Application.loadedLevel == 6 && count == 1 && myTimer >= 0) {
+			if (Application.loadedLevel == 6 && count == 1 && myTimer > 0) {
 				Invoke("lateClear",2f);
 			}
 		}

@@ -17,7 +17,7 @@ public class Indicator : MonoBehaviour {
 	/// <summary>
 	/// Covers the top 75% of the screen height, from 28% to 73% of its width.
 	/// </summary>
-	void onGUI(){
+	void OnGUI(){
 		GUI.DrawTexture(new Rect(Screen.width*0.28f,Screen.height*0.00f, Screen.width*0.45f, Screen.height*0.75f), indicator);
 	}
 }
