@@ -73,8 +73,8 @@ namespace UnityEngine {
 				PhysicsStep();
 			}
 			Each(scripts, "Update");
-			var due = timers.Where(t => t.due <= time + 1e-4).OrderBy(t => t.due).ToList();
-			timers.RemoveAll(t => t.due <= time + 1e-4);
+			var due = timers.Where(t => Due(t.due)).OrderBy(t => t.due).ToList();
+			timers.RemoveAll(t => Due(t.due));
 			foreach (var timer in due) {
 				if (!timer.owner.gameObject.destroyed) timer.run();
 			}
@@ -82,12 +82,17 @@ namespace UnityEngine {
 			Each(scripts, "OnGUI");
 			pressed = null;
 			clicked = false;
-			foreach (var d in doomed.Where(d => d.due <= time + 1e-4).ToList()) {
+			foreach (var d in doomed.Where(d => Due(d.due)).ToList()) {
 				doomed.Remove(d);
 				Remove(d.target);
 			}
 			inFrame = false;
 			if (pendingLevel >= 0) Load(pendingLevel);
+		}
+
+		// Game time sums float steps, so a little slack lets a 2 s Invoke fire after exactly 100 frames.
+		static bool Due (double due) {
+			return due <= time + 1e-4;
 		}
 
 		static bool Live (MonoBehaviour script) {
