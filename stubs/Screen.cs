@@ -108,7 +108,10 @@ namespace UnityEngine {
 			return Values.TryGetValue(key, out var value) ? value : "";
 		}
 
+		// Kept in the file as soon as it changes, since the scripts rarely call Save; the clear screens
+		// set their flags on every GUI pass, so an unchanged value writes nothing.
 		public static void SetString (string key, string value) {
+			if (Values.TryGetValue(key, out var old) && old == value) return;
 			Values[key] = value;
 			Save();
 		}
