@@ -15,12 +15,12 @@ public class EnemyActivation2 : MonoBehaviour {
     {
 
         // Same switch but hands over to Animal_attack; the flag is never cleared here, so this
-        // repeats each frame.
+        // repeats each frame, and the shot sounds only on the first.
         if (timerClass.EnemyActive)
         {
             petrolBehaviour.enabled = false;
+            if (!Attack.enabled) GetComponent<AudioSource>().PlayOneShot(shoot, 0.55f);
             Attack.enabled = true;
-            GetComponent<AudioSource>().PlayOneShot(shoot, 0.55f);
         }
 
     }

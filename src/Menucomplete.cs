@@ -63,9 +63,11 @@ public class Menucomplete : MonoBehaviour
 		first = true;
 	
 		// Normalises the stored flag: anything other than the exact string "False", including a
-		// missing key, becomes "True", so the toggles below always see one of the two values.
+		// missing key, becomes "True", so the toggles below always see one of the two values. A
+		// stored "False" mutes the listener again, as the music toggle does.
 		if(PlayerPrefs.GetString("MusicOn") == "False")
 		{
+			AudioListener.volume = 0;
 			PlayerPrefs.SetString("MusicOn","False");
 			PlayerPrefs.Save();
 		}
@@ -259,7 +261,9 @@ public class Menucomplete : MonoBehaviour
 			print("Yes button clicked");
 
 		}
-		if(level == true)
+		// The picker and its lock pictures hide while the quit dialog shows, so only the dialog takes
+		// input.
+		if(level == true && isQuit1 == false)
 		{
 			// Clearing first keeps the start screen hidden while the picker shows, until the back
 			// button sets it again.
@@ -447,7 +451,7 @@ public class Menucomplete : MonoBehaviour
 		// These lock blocks run even when the picker is closed, so every exit path has to clear
 		// the Lock flags, as Back does. Showing a lock picture also clears every other selection
 		// so no preview covers it.
-		if (Lock2 == true) 
+		if (Lock2 == true && isQuit1 == false) 
 		{	
 			D1 =false ;
 			D3=false;D4=false; D5=false; D6=false; D7=false;
@@ -456,35 +460,35 @@ public class Menucomplete : MonoBehaviour
 			
 			}
 		
-		if (Lock3 == true) 
+		if (Lock3 == true && isQuit1 == false) 
 		{	
 			D1 =false ;
 			D2=false;D4=false; D5=false; D6=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 			}
-		if (Lock4 == true) 
+		if (Lock4 == true && isQuit1 == false) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D5=false; D6=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 		}
-		if (Lock5 == true) 
+		if (Lock5 == true && isQuit1 == false) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D4=false; D6=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 		}
-		if (Lock6 == true) 
+		if (Lock6 == true && isQuit1 == false) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D4=false; D5=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 		}
-		if (Lock7 == true) 
+		if (Lock7 == true && isQuit1 == false) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D4=false; D5=false; D6=false;

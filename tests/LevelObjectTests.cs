@@ -12,7 +12,7 @@ public class LevelObjectTests : SceneTest {
 		foreach (var enemy in new[] { Find("Soldier"), Find("Animal") }) {
 			Assert.False(enemy.GetComponent<patrolcs7>().enabled);
 			Assert.True(enemy.GetComponent<Animal_attack1>().enabled);
-			Assert.Contains(enemy.GetComponent<AudioSource>().played, clip => clip.name == "shoot");
+			Assert.Single(enemy.GetComponent<AudioSource>().played, clip => clip.name == "shoot");
 		}
 	}
 

@@ -15,6 +15,9 @@ public class MenuTests : SceneTest {
 		Assert.True(Drawn("musicTex"));
 		Do("wait 1");
 		Assert.False(Drawn("musicTex"));
+		AudioListener.volume = 1;
+		Load(0);
+		Assert.Equal(0, AudioListener.volume);
 		Do("click 1220 50");
 		Assert.Equal("True", PlayerPrefs.GetString("MusicOn"));
 		Assert.Equal(1, AudioListener.volume);
@@ -35,7 +38,10 @@ public class MenuTests : SceneTest {
 		Assert.False(Drawn("Quitpic"));
 		Assert.True(Drawn("BG1"));
 		Assert.False(Engine.quit);
+		Do("click 1180 400");
+		Do("click 950 150");
 		Do("key Escape");
+		Assert.StartsWith("texture Quit ", Engine.drawn.Last(line => line.StartsWith("texture")));
 		Do("click 450 570");
 		Assert.True(Engine.quit);
 		Assert.Contains("quit", Engine.log);

@@ -90,5 +90,7 @@ public class MissionTests : SceneTest {
 		Do("send Player Fail");
 		Do("wait 0.02");
 		Assert.True(Drawn("fhi"));
+		Do("click 100 50");
+		Assert.False(Drawn("pausebar"));
 	}
 }

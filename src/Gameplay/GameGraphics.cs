@@ -165,7 +165,7 @@ namespace Gameplay
 				pauseButton = false;
 				Time.timeScale = 0;
 				fpsinput.enabled = false;
-				pauseButton = false;
+				pase = false;
 				lvlchk = Application.loadedLevel;
 				GUI.DrawTexture (new Rect(Screen.width * 0.38f, Screen.height * 0.1f, Screen.width * 0.65f, Screen.height * 0.91f), back);
 				if (lvlchk < 6) {
