@@ -68,7 +68,7 @@ public class Animal_attack1 : MonoBehaviour
                     // For example, localSpeed 5 at 60 fps moves about 0.083 units per frame along
                     // the facing.
                     Vector3 velocity = _me.TransformDirection(0, 0, localSpeed);
-                    GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + velocity * Time.deltaTime);
+                    GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
                     model.GetComponent<Animation>().Play(moveAnim.name);
                 }
                 else if (Vector3.Distance(_me.position, player.position) <= attackDist)
@@ -100,7 +100,7 @@ public class Animal_attack1 : MonoBehaviour
         _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(player.position - _me.position), Time.deltaTime * 9);
         _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
         Vector3 velocity = _me.TransformDirection(0, 0, localSpeed);
-        GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + velocity * Time.deltaTime);
+        GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
         model.GetComponent<CapsuleCollider>().direction = 1;
         Vector3 getCapColCentre = new Vector3(0, 1.0f, 0.14f);
         model.GetComponent<CapsuleCollider>().center = getCapColCentre;

@@ -54,7 +54,7 @@ public class patrolcs7 : MonoBehaviour {
             _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
             Vector3 velocity = _me.TransformDirection(0, 0, localSpeed);
             // Also moves the Rigidbody forward at localSpeed, on top of the MoveTowards step.
-            GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + velocity * Time.deltaTime);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
 
             if (transform.position == target.transform.position)
             {
@@ -77,7 +77,7 @@ public class patrolcs7 : MonoBehaviour {
             _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target2.position - _me.position), Time.deltaTime * 9);
             _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
             Vector3 velocity = _me.TransformDirection(0, 0, localSpeed);
-            GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + velocity * Time.deltaTime);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
 
             if (transform.position == target2.transform.position)
             {
