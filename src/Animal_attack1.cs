@@ -102,8 +102,7 @@ public class Animal_attack1 : MonoBehaviour
         Vector3 velocity = _me.TransformDirection(0, 0, localSpeed);
         GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
         model.GetComponent<CapsuleCollider>().direction = 1;
-        Vector3 getCapColCentre = new Vector3(0, 1.0f, 0.14f);
-        model.GetComponent<CapsuleCollider>().center = getCapColCentre;
+        model.GetComponent<CapsuleCollider>().center = new Vector3(0, 1.0f, 0.14f);
 
         if (model.GetComponent<Animation>().IsPlaying(attackAnim.name))
         {

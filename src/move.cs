@@ -26,8 +26,7 @@ public class move : MonoBehaviour {
 		// Phase 1 runs to RunTarget, phase 2 chases Attacktarget; the counter only ever moves from
 		// 1 to 2.
 		if (counter == 1) {
-			float a = speed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards(transform.position, RunTarget.position, a);
+			transform.position = Vector3.MoveTowards(transform.position, RunTarget.position, speed * Time.deltaTime);
 			// Blend factor deltaTime*9 turns smoothly toward the target, independent of frame
 			// rate.
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(RunTarget.position - _me.position), Time.deltaTime * 9f);
@@ -35,8 +34,7 @@ public class move : MonoBehaviour {
 			GetComponent<Animation>().Play(Run.name);
 		}
 		if (counter == 2) {
-			float b = speed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards(transform.position, Attacktarget.position, b);
+			transform.position = Vector3.MoveTowards(transform.position, Attacktarget.position, speed * Time.deltaTime);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Attacktarget.position - _me.position), Time.deltaTime * 9f);
 			GetComponent<Animation>()[Attack.name].speed = 1f;
 			GetComponent<Animation>().Play(Attack.name);
