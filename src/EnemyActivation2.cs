@@ -14,7 +14,7 @@ public class EnemyActivation2 : MonoBehaviour {
     void Update()
     {
 
-        // Same switch but hands over to Animal_attack; the flag is never cleared here, so this
+        // Same switch, also handing over to Animal_attack1; the flag is never cleared here, so this
         // repeats each frame, and the shot sounds only on the first.
         if (timerClass.EnemyActive)
         {
