@@ -261,9 +261,10 @@ public class Menucomplete : MonoBehaviour
 			print("Yes button clicked");
 
 		}
-		// The picker and its lock pictures hide while the quit dialog shows, so only the dialog takes
-		// input.
-		if(level == true && isQuit1 == false)
+		// While the quit dialog shows, the picker and its lock pictures below stay hidden, so only the
+		// dialog takes input.
+		if (isQuit1 == true) return;
+		if(level == true)
 		{
 			// Clearing first keeps the start screen hidden while the picker shows, until the back
 			// button sets it again.
@@ -451,7 +452,7 @@ public class Menucomplete : MonoBehaviour
 		// These lock blocks run even when the picker is closed, so every exit path has to clear
 		// the Lock flags, as Back does. Showing a lock picture also clears every other selection
 		// so no preview covers it.
-		if (Lock2 == true && isQuit1 == false) 
+		if (Lock2 == true) 
 		{	
 			D1 =false ;
 			D3=false;D4=false; D5=false; D6=false; D7=false;
@@ -460,35 +461,35 @@ public class Menucomplete : MonoBehaviour
 			
 			}
 		
-		if (Lock3 == true && isQuit1 == false) 
+		if (Lock3 == true) 
 		{	
 			D1 =false ;
 			D2=false;D4=false; D5=false; D6=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 			}
-		if (Lock4 == true && isQuit1 == false) 
+		if (Lock4 == true) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D5=false; D6=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 		}
-		if (Lock5 == true && isQuit1 == false) 
+		if (Lock5 == true) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D4=false; D6=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 		}
-		if (Lock6 == true && isQuit1 == false) 
+		if (Lock6 == true) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D4=false; D5=false; D7=false;
 			GUI.DrawTexture(new Rect(Screen.width*0.08f, Screen.height*0.13f , Screen.width*0.406f, Screen.height*0.7f),Lock);
 			
 		}
-		if (Lock7 == true && isQuit1 == false) 
+		if (Lock7 == true) 
 		{
 			D1 =false ;
 			D2=false;D3=false; D4=false; D5=false; D6=false;
